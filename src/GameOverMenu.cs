@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Both Unity callbacks are empty, so this component does nothing at runtime.
+/// </summary>
+public class GameOverMenu : MonoBehaviour {
+
+
+
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Both Unity callbacks are empty, so this component does nothing at runtime.
+/// </summary>
+public class LevelCompleteMenu : MonoBehaviour {
+
+
+
+
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+}
