@@ -1,0 +1,52 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// What every test starts from: an empty stand-in, the game's statics as a fresh start leaves them,
+/// and the example's scenes and prefabs.
+/// </summary>
+public abstract class Game
+{
+	protected const float Frame = 0.02f;
+
+	protected Game()
+	{
+		Host.Reset();
+		Host.Log = TextWriter.Null;
+		SelectionMenuController.i = 0;
+		SelectionMenuController.TotalCashValue = 0;
+		CarInfo.Name = CarInfo.Color = null;
+		reviw.steer = reviw.accel = reviw.auto = reviw.manual = false;
+		reviw.GamePlaySound = reviw.MainMenuMusic = 0f;
+		GamePlayMenu.GameOver = GamePlayMenu.IsLevelFailed = GamePlayMenu.ImageActive = false;
+		TrafficAI.GameOver = TrafficAI.PlayerKnimtec = false;
+		StayCarOpisate.OppsiteCash = StayCarOpisate.LastTimeStay = StayCarOpisate.OpsiteTimeCount = 0f;
+		StayCarOpisate.OpsiteTimeCountInt = 0;
+		GameScoringManager.TotalCash = 0;
+		IAPManager.instance = null;
+		ConsoliAds.Instance.Banner = null;
+		ConsoliAds.Instance.InterstitialsShown = 0;
+		Scenes.Install();
+	}
+
+	/// <summary>Loads a scene of the build and runs its first frame.</summary>
+	protected static void Load(int scene)
+	{
+		SceneManager.LoadScene(scene);
+		Step();
+	}
+
+	protected static void Step(float seconds = Frame)
+	{
+		for (; seconds > 1e-4f; seconds -= Frame)
+		{
+			Host.Step(Frame);
+		}
+	}
+
+	protected static T Find<T>() where T : Component => GameObject.Find(typeof(T).Name).GetComponent<T>();
+}
