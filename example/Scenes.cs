@@ -22,7 +22,8 @@ public static class Scenes
 
 	public static readonly int[] TrafficSpeeds = { 45, 42, 40, 38, 38, 44, 46, 50, 39 };
 
-	public static readonly float[] Lanes = { -7f, -3.5f, 3.5f, 7f };
+	/// <summary>Lane x positions: the first two run with the player, the last two are the oncoming ones in TwoWay.</summary>
+	public static readonly float[] Lanes = { 3.5f, 7f, -3.5f, -7f };
 
 	/// <summary>Gives the stand-in the build's scenes and prefabs, and builds each scene as it loads.</summary>
 	public static void Install()
@@ -45,7 +46,7 @@ public static class Scenes
 		};
 	}
 
-	static GameObject Child(Transform parent, string name, Vector3 local = default)
+	public static GameObject Child(Transform parent, string name, Vector3 local = default)
 	{
 		var go = new GameObject(name);
 		go.transform.SetParent(parent);
@@ -53,7 +54,7 @@ public static class Scenes
 		return go;
 	}
 
-	static BoxCollider Box(GameObject go, Vector3 center, Vector3 size, bool trigger)
+	public static BoxCollider Box(GameObject go, Vector3 center, Vector3 size, bool trigger)
 	{
 		var box = go.AddComponent<BoxCollider>();
 		box.center = center;
@@ -119,7 +120,7 @@ public static class Scenes
 		CarSpawn spawn = Host.Add<CarSpawn>();
 		spawn.trafficInfinty = 5;
 		spawn.XSpawningPoint = Lanes;
-		spawn.XpointTwoWay = new[] { 3.5f, 7f };
+		spawn.XpointTwoWay = new[] { -3.5f, -7f };
 		GameObject explosion = Host.Prefab("Explosion");
 		spawn.Traffic = Enumerable.Range(0, 6).Select(i => TrafficCar(TrafficTags[i], explosion)).ToList();
 		for (int i = 0; i < 2; i++)
@@ -135,11 +136,17 @@ public static class Scenes
 		camera.gameObject.AddComponent<Camera>();
 		camera.Offset = new Vector3(0f, 4f, -9f);
 		StayCarOpisate opposite = Host.Add<StayCarOpisate>("OppositeLanes");
-		Box(opposite.gameObject, new Vector3(5.25f, 3f, 0f), new Vector3(7f, 4f, 100000f), true).enabled = false;
+		Box(opposite.gameObject, new Vector3(-5.25f, 3f, 0f), new Vector3(7f, 4f, 100000f), true).enabled = false;
 		Host.Add<LevelManager>();
 		GameScoringManager scoring = Host.Add<GameScoringManager>();
 		scoring.gameObject.AddComponent<AudioSource>();
 		scoring.GamePlaySlider.value = 1f;
+		GamePlay();
+	}
+
+	/// <summary>The run's menus and HUD, on the object tagged "GPM"; the levels hold it too.</summary>
+	public static GamePlayMenu GamePlay()
+	{
 		GamePlayMenu play = Host.Add<GamePlayMenu>();
 		play.tag = "GPM";
 		play.menus = new[] { new GameObject("PauseMenu"), new GameObject("CompleteMenu"), new GameObject("FailedMenu") };
@@ -150,6 +157,7 @@ public static class Scenes
 			panel.SetActive(false);
 		}
 		play.TimeTrialtext.enabled = false;
+		return play;
 	}
 
 	/// <summary>
@@ -160,7 +168,7 @@ public static class Scenes
 	{
 		GameObject car = Host.Prefab(name);
 		car.tag = "Player";
-		car.transform.position = new Vector3(Lanes[1], 0f, 0f);
+		car.transform.position = new Vector3(Lanes[0], 0f, 0f);
 		car.AddComponent<Rigidbody>();
 		car.AddComponent<RCCCarControllerV2>();
 		Box(car, new Vector3(0f, 0.75f, 0f), new Vector3(2f, 1.5f, 4.5f), false);

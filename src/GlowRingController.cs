@@ -19,6 +19,7 @@ public class GlowRingController : MonoBehaviour
         // Runs as a collider leaves the ring; only Car-tagged objects pass.
         if (other.gameObject.tag == "Car")
         {
+            RingCounter.instance.ringCount++;
         }
     }
 }

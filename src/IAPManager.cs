@@ -135,12 +135,12 @@ public class IAPManager : MonoBehaviour, IStoreListener
         if (String.Equals(args.purchasedProduct.definition.id, FerrariCar, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-            PlayerPrefs.SetString("FerrarCar", "Yes");
+            PlayerPrefs.SetString("Ferrari_Car", "Yes");
         }
         else if (String.Equals(args.purchasedProduct.definition.id, LamborghiniCar, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-            PlayerPrefs.SetString("Lamborghni", "Yes");
+            PlayerPrefs.SetString("Lambroghini_Car", "Yes");
         }
         else if (String.Equals(args.purchasedProduct.definition.id, NotAds, StringComparison.Ordinal))
         {

@@ -88,6 +88,7 @@ public class LevelSlection : MonoBehaviour
         epochStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         cur_Time = (int)(System.DateTime.UtcNow - epochStart).TotalSeconds;
         cur_Time = cur_Time + 86400;
+        OldTime = cur_Time;
         PlayerPrefs.SetInt("GetTime", cur_Time);
         PlayerPrefs.Save();
     }

@@ -14,7 +14,7 @@ public class MissionFailed : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
         if (other.GetComponent<Collider>().tag == "Car") {
-            
+            GamePlayMenu.IsLevelFailed = true;
 		}
 
 	}

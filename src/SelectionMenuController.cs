@@ -51,6 +51,8 @@ public class SelectionMenuController : MonoBehaviour
 		// Only the car at i is activated here; the scene is expected to start with every other car
 		// inactive.
 		cars [i].SetActive (true);
+		CarValue.text = CarPriceText [i].ToString ();
+		currentCarValue = CarPrice [i];
 		CarInfo.Color = "Red";
 		CarInfo.Name = "Coupe";
 		ShowCarPerformance (i);

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -28,6 +29,10 @@ public abstract class Game
 		StayCarOpisate.OpsiteTimeCountInt = 0;
 		GameScoringManager.TotalCash = 0;
 		IAPManager.instance = null;
+		foreach (string store in new[] { "m_StoreController", "m_StoreExtensionProvider" })
+		{
+			typeof(IAPManager).GetField(store, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		}
 		ConsoliAds.Instance.Banner = null;
 		ConsoliAds.Instance.InterstitialsShown = 0;
 		Scenes.Install();
@@ -47,6 +52,19 @@ public abstract class Game
 			Host.Step(Frame);
 		}
 	}
+
+	/// <summary>Starts a run in the way given, from the car selection's choices.</summary>
+	protected static GameObject StartRun(string way, string car = "Ford1990")
+	{
+		PlayerPrefs.SetString("GameWayMode", way);
+		PlayerPrefs.SetInt("Envirmoent", 1);
+		CarInfo.Name = car;
+		Load(3);
+		Step();
+		return GameObject.FindWithTag("Player");
+	}
+
+	protected static GamePlayMenu Play => GameObject.FindWithTag("GPM").GetComponent<GamePlayMenu>();
 
 	protected static T Find<T>() where T : Component => GameObject.Find(typeof(T).Name).GetComponent<T>();
 }
