@@ -2,6 +2,7 @@ using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -62,6 +63,16 @@ public abstract class Game
 		Load(3);
 		Step();
 		return GameObject.FindWithTag("Player");
+	}
+
+	/// <summary>Drives the player at the speed given into a traffic car set just ahead.</summary>
+	protected static GameObject Crash(GameObject player, float kmh, float turned = 0f)
+	{
+		player.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, kmh / 3.6f);
+		Vector3 ahead = player.transform.position + new Vector3(0f, 0f, 3f);
+		GameObject car = Object.Instantiate(Find<CarSpawn>().Traffic[0], ahead, Quaternion.Euler(0f, turned, 0f));
+		Step(0.1f);
+		return car;
 	}
 
 	protected static GamePlayMenu Play => GameObject.FindWithTag("GPM").GetComponent<GamePlayMenu>();

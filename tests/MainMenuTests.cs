@@ -120,11 +120,10 @@ public class MainMenuTests : Game
 		Load(0);
 		Load(1);
 		Step(1.1f);
-		StartRun("OneWay");
+		GameObject player = StartRun("OneWay");
 		Play.OnPauseClick();
 		Play.OnResumeClick();
-		TrafficAI.GameOver = true;
-		Step(0.1f);
+		Crash(player, 150f);
 		Assert.True(GamePlayMenu.GameOver);
 		Assert.Null(ConsoliAds.Instance.Banner);
 		Assert.Equal(0, ConsoliAds.Instance.InterstitialsShown);

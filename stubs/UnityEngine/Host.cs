@@ -116,9 +116,9 @@ namespace UnityEngine
 			Time.time += dt;
 			Time.timeSinceLevelLoad += dt;
 			AwakeAll(true);
-			foreach (MonoBehaviour b in behaviours.ToArray())
+			for (var due = Due(); due.Count > 0; due = Due())
 			{
-				if (!b.started && b.awoken && Runs(b))
+				foreach (MonoBehaviour b in due)
 				{
 					b.started = true;
 					Call(b, "Start");
@@ -229,6 +229,9 @@ namespace UnityEngine
 				}
 			}
 		}
+
+		/// <summary>Scripts whose Start is due; those made by a Start get theirs in the same frame.</summary>
+		private static List<MonoBehaviour> Due() => behaviours.Where(b => !b.started && b.awoken && Runs(b)).ToList();
 
 		internal static bool Runs(MonoBehaviour b, bool checkEnabled = true) =>
 			!b.destroyed && b.gameObject.inScene && b.gameObject.activeInHierarchy && (b.enabled || !checkEnabled);
