@@ -91,21 +91,17 @@ public class CarSelectionTests : Game
 	{
 		Load(0);
 		SelectionMenuController menu = Menu(car: 8);
-		menu.BuyButtonPress();
-		Step();
-		Assert.True(Locked(menu));
-
-		UnityPurchasing.PayNextPurchase();
-		menu.BuyButtonPress();
-		Step();
-		Assert.False(Locked(menu));
-		menu.NextCar();
-		Step();
-		Assert.True(Locked(menu));
-		UnityPurchasing.PayNextPurchase();
-		menu.BuyButtonPress();
-		Step();
-		Assert.False(Locked(menu));
+		for (int car = 8; car <= 9; car++)
+		{
+			menu.BuyButtonPress();
+			Step();
+			Assert.True(Locked(menu));
+			UnityPurchasing.PayNextPurchase();
+			menu.BuyButtonPress();
+			Step();
+			Assert.False(Locked(menu));
+			menu.NextCar();
+		}
 	}
 
 	[Fact]

@@ -80,7 +80,7 @@ public class RunTests : Game
 		CarSpawn spawn = Find<CarSpawn>();
 		GameObject alone = Object.Instantiate(spawn.Traffic[3], new Vector3(20f, 0f, 1000f), Quaternion.identity);
 		GameObject behind = Object.Instantiate(spawn.Traffic[0], new Vector3(30f, 0f, 1000f), Quaternion.identity);
-		Object.Instantiate(spawn.Traffic[2], new Vector3(30f, 0f, 1012f), Quaternion.identity).GetComponent<Rigidbody>().isKinematic = true;
+		Object.Instantiate(spawn.Traffic[2], new Vector3(30f, 0f, 1012f), Quaternion.identity);
 		Step(0.1f);
 		float z = alone.transform.position.z, zBehind = behind.transform.position.z;
 		Step(0.1f);

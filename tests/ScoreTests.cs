@@ -37,6 +37,7 @@ public class ScoreTests : Game
 		foreach (var (way, cash) in new[] { ("OneWay", 15), ("TimeTrial", 15), ("TwoWay", 18), ("DailyBonus", 10) })
 		{
 			GameObject player = StartRun(way);
+			Find<CarSpawn>().gameObject.SetActive(false);
 			OverTakeDetect.OverTakeValue = 10;
 			StayCarOpisate.OppsiteCash = 3f;
 			player.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 50f);
@@ -51,6 +52,7 @@ public class ScoreTests : Game
 	{
 		GameObject player = StartRun("TwoWay");
 		GameScoringManager score = Find<GameScoringManager>();
+		Find<CarSpawn>().gameObject.SetActive(false);
 		player.transform.position = new Vector3(-0.5f, 0f, 0f);
 		player.GetComponent<Rigidbody>().velocity = new Vector3(-1f, 0f, 25f);
 		Step(1.6f);
