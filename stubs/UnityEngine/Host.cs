@@ -171,7 +171,7 @@ namespace UnityEngine
 		/// <summary>Clears the scene, prefabs, timers, time, input and PlayerPrefs.</summary>
 		public static void Reset()
 		{
-			objects.ToArray().ToList().ForEach(DestroyNow);
+			objects.ToList().ForEach(DestroyNow);
 			objects.Clear();
 			behaviours.Clear();
 			coroutines.Clear();
@@ -323,6 +323,7 @@ namespace UnityEngine
 				go.components.ForEach(c => c.destroyed = true);
 				objects.Remove(go);
 				behaviours.RemoveAll(b => b.gameObject == null);
+				invokes.RemoveAll(i => i.owner.gameObject == null);
 			}
 			else if (o is Component c)
 			{
