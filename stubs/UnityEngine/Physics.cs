@@ -56,7 +56,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject { get; internal set; }
-		public Collider collider { get; internal set; }
 		public ContactPoint[] contacts { get; internal set; }
 	}
 
@@ -71,7 +70,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class LayerMask
@@ -113,7 +111,7 @@ namespace UnityEngine
 				if (!inside && enter <= exit && enter <= nearest)
 				{
 					nearest = enter;
-					hitInfo = new RaycastHit { collider = box, point = ray.origin + ray.direction * enter, distance = enter };
+					hitInfo = new RaycastHit { collider = box, point = ray.origin + ray.direction * enter };
 				}
 			}
 			return hitInfo.collider != null;
@@ -191,7 +189,7 @@ namespace UnityEngine
 			Vector3 depth = hi - lo, away = self.transform.position - other.transform.position;
 			Vector3 normal = depth.x <= depth.y && depth.x <= depth.z ? new Vector3(Math.Sign(away.x), 0f, 0f)
 				: depth.y <= depth.z ? new Vector3(0f, Math.Sign(away.y), 0f) : new Vector3(0f, 0f, Math.Sign(away.z));
-			return new Collision { gameObject = other.gameObject, collider = other, contacts = new[] { new ContactPoint { point = (lo + hi) / 2f, normal = normal } } };
+			return new Collision { gameObject = other.gameObject, contacts = new[] { new ContactPoint { point = (lo + hi) / 2f, normal = normal } } };
 		}
 
 		private static void Send(Collider target, string message, object argument)
@@ -208,7 +206,7 @@ namespace UnityEngine
 
 	public struct JointSpring
 	{
-		public float spring, damper, targetPosition;
+		public float spring, damper;
 	}
 
 	public struct WheelFrictionCurve
