@@ -134,13 +134,14 @@ namespace UnityEngine
 				}
 			}
 			List<BoxCollider> boxes = Boxes();
+			Rigidbody[] bodies = boxes.Select(box => box.attachedRigidbody).ToArray();
 			var now = new Dictionary<(BoxCollider, BoxCollider), bool>();
 			for (int i = 0; i < boxes.Count; i++)
 			{
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
 					BoxCollider a = boxes[i], b = boxes[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = bodies[i], rb = bodies[j];
 					if ((ra == null && rb == null) || ra == rb || !Overlap(a, b))
 					{
 						continue;
