@@ -76,10 +76,11 @@ public class GamePlayMenu : MonoBehaviour {
 				item.SetActive(false);
 			}
 		}
-		// Undoes what an earlier game over left behind: paused audio, the GameOver flag and a
-		// timeScale of 0.
+		// Undoes what an earlier game over left behind: paused audio, the GameOver flag, the
+		// crash flag and a timeScale of 0.
 		AudioListener.pause = false;
 		GameOver = false;
+		TrafficAI.PlayerKnimtec = false;
 		gameoverPanel.SetActive (false);
 
 		GamePlayScore.SetActive (true);

@@ -26,6 +26,10 @@ public class StayCarOpisate : MonoBehaviour {
 		OpsiteText = false;
 		collider = GetComponent<BoxCollider>();
 		AddValueCheck = false;
+		OpsiteTimeCount = 0;
+		OpsiteTimeCountInt = 0;
+		LastTimeStay = 0;
+		OppsiteCash = 0;
 		Car = GameObject.FindWithTag ("Player").transform;
 		// The trigger is switched on only in two-way mode; elsewhere it keeps its scene setting.
 		if (PlayerPrefs.GetString ("GameWayMode") == "TwoWay") {

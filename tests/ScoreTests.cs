@@ -108,6 +108,46 @@ public class ScoreTests : Game
 		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
 	}
 
+	/// <summary>
+	/// A TwoWay run that drove against traffic and ended in a crash above 120 km/h leaves its
+	/// counters and crash flag behind; the replay starts without them.
+	/// </summary>
+	[Fact]
+	public void ReplayStartsAfresh()
+	{
+		GameObject player = StartRun("TwoWay");
+		GameObject traffic = Find<CarSpawn>().gameObject;
+		traffic.SetActive(false);
+		player.transform.position = new Vector3(-0.5f, 0f, 0f);
+		player.GetComponent<Rigidbody>().velocity = new Vector3(-1f, 0f, 25f);
+		Step(1.6f);
+		player.transform.position = new Vector3(3.5f, 0f, player.transform.position.z);
+		Step(0.2f);
+		player.transform.position = new Vector3(-3.5f, 0f, player.transform.position.z);
+		Step(10.5f);
+		traffic.SetActive(true);
+		Crash(player, 200f);
+		Assert.True(StayCarOpisate.LastTimeStay >= 1f && StayCarOpisate.OpsiteTimeCountInt > 0 && StayCarOpisate.OppsiteCash > 1f);
+		Assert.True(TrafficAI.PlayerKnimtec && Time.timeScale == 0f);
+		int stored = PlayerPrefs.GetInt("CashAmount");
+
+		Play.OnReplayClick();
+		Step();
+		Assert.Equal(new[] { 0f, 0f, 0f, 0f }, new[] { StayCarOpisate.OpsiteTimeCount, StayCarOpisate.OpsiteTimeCountInt, StayCarOpisate.LastTimeStay, StayCarOpisate.OppsiteCash });
+		Assert.False(TrafficAI.PlayerKnimtec);
+		player = GameObject.FindWithTag("Player");
+		traffic = Find<CarSpawn>().gameObject;
+		traffic.SetActive(false);
+		Object.Instantiate(traffic.GetComponent<CarSpawn>().Traffic[3], new Vector3(7f, 0f, 3f), Quaternion.identity);
+		player.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 250f / 3.6f);
+		Step(0.5f);
+		Assert.Equal(1, OverTakeDetect.TotalOverTake);
+		Assert.True(player.GetComponentInChildren<OverTakeDetect>().OverTakerValuText.enabled);
+		traffic.SetActive(true);
+		Crash(player, 121f);
+		Assert.Equal(stored + 6, PlayerPrefs.GetInt("CashAmount"));
+	}
+
 	[Fact]
 	public void DailyBonusRunHasItsOwnPanels()
 	{
