@@ -55,7 +55,7 @@ public static class Program
 			Host.Step(Frame);
 			if (GamePlayMenu.GameOver && ended == null)
 			{
-				ended = TrafficAI.GameOver ? "a crash above 120 km/h" : "the clock";
+				ended = TrafficAI.GameOver ? "a crash" : "the clock";
 			}
 			if (frame % 50 == 0)
 			{

@@ -16,6 +16,9 @@ public static class Scenes
 	/// <summary>The cars as the selection scene names them; the first five take paint.</summary>
 	public static readonly string[] ShownCars = { "Coupe", "Saloon", "CopCar", "Pickup", "RaceCar", "Jeep", "Van", "Sedan", "Ferrari", "Lamborghini" };
 
+	/// <summary>Each shown car's paints; the selection scene and the player cars share them.</summary>
+	static readonly CarTexturesInfo[] CarTextures = ShownCars.Select(name => new CarTexturesInfo { CarName = name, CarTextures = Paints() }).ToArray();
+
 	public static readonly int[] Prices = { 0, 5000, 8000, 10000, 12000, 15000, 18000, 20000, 0, 0 };
 
 	public static readonly string[] TrafficTags = { "Sedan", "Hatchback", "Van", "Bus", "Truck", "Taxi", "Jeep", "Police", "Tanker" };
@@ -87,7 +90,7 @@ public static class Scenes
 			return car;
 		}).ToArray();
 		menu.carPerformance = Enumerable.Range(0, 10).Select(i => new CarPerformance { CarName = CarNames[i], Speed = 40 + 6 * i, Handling = 50 + 4 * i, Braking = 45 + 5 * i }).ToArray();
-		menu.carTextures = ShownCars.Select(name => new CarTexturesInfo { CarName = name, CarTextures = Paints() }).ToArray();
+		menu.carTextures = CarTextures;
 		menu.CarPrice = Prices;
 		menu.CarPriceText = Prices.Select((p, i) => i >= 8 ? "STORE" : p.ToString()).ToArray();
 		menu.PurchasePanel.SetActive(false);
@@ -161,8 +164,8 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A player car as Resources holds it: a body tagged "Car" with its paint renderer at
-	/// child(0).child(0), and the overtaking trigger with its animated text.
+	/// A player car as Resources holds it: steered by the wheel, a body tagged "Car" with its paint
+	/// renderer at child(0).child(0) for SetCarColor, and the overtaking trigger with its animated text.
 	/// </summary>
 	static GameObject PlayerCar(string name)
 	{
@@ -170,12 +173,15 @@ public static class Scenes
 		car.tag = "Player";
 		car.transform.position = new Vector3(Lanes[0], 0f, 0f);
 		car.AddComponent<Rigidbody>();
-		car.AddComponent<RCCCarControllerV2>();
+		car.AddComponent<RCCCarControllerV2>().steeringWheelControl = true;
 		Box(car, new Vector3(0f, 0.75f, 0f), new Vector3(2f, 1.5f, 4.5f), false);
 		GameObject body = Child(car.transform, "Body");
 		body.tag = "Car";
 		Box(body, new Vector3(0f, 1.25f, 0f), new Vector3(2f, 0.5f, 4.5f), true);
-		Child(body.transform, "Mesh").AddComponent<Renderer>();
+		SetCarColor paint = car.AddComponent<SetCarColor>();
+		paint.carTextures = CarTextures.Take(5).ToArray();
+		paint.Cars = Child(body.transform, "Mesh");
+		paint.Cars.AddComponent<Renderer>();
 		GameObject detect = Child(car.transform, "OverTakeTrigger");
 		Box(detect, new Vector3(0f, 2f, 0f), new Vector3(9f, 2f, 10f), true);
 		GameObject text = Child(detect.transform, "OverTakeText");
@@ -194,7 +200,7 @@ public static class Scenes
 		TrafficAI ai = car.AddComponent<TrafficAI>();
 		ai.Vichele = TrafficTags;
 		ai.VicheleSpeed = TrafficSpeeds;
-		ai.RayPostion = Child(car.transform, "RayPoint", new Vector3(0f, 0.5f, 2.5f)).transform;
+		ai.RayPostion = Child(car.transform, "RayPoint", new Vector3(0f, 0.5f, 2f)).transform;
 		ai.VichleAsset = new[] { Child(car.transform, "Model") };
 		ai.explosionPrefab = explosion;
 		return car;

@@ -115,7 +115,7 @@ public class CarSelectionTests : Game
 		menu.RedColor();
 		Assert.Same(menu.carTextures[1].CarTextures[3], menu.cars[1].GetComponentInChildren<Renderer>().material.mainTexture);
 
-		GameObject player = StartRun("OneWay");
+		GameObject player = StartRun("TimeTrial");
 		CarInfo.Name = "Pickup";
 		CarInfo.Color = "Yellow";
 		SetCarColor paint = Host.Add<SetCarColor>();
@@ -123,13 +123,12 @@ public class CarSelectionTests : Game
 		Step();
 		Assert.Same(menu.carTextures[3].CarTextures[2], player.transform.GetChild(0).GetChild(0).GetComponent<Renderer>().material.mainTexture);
 
-		TrafficAI.PlayerKnimtec = true;
-		Step();
-		TrafficAI.PlayerKnimtec = false;
-		Step(0.4f);
-		Assert.False(paint.Cars.activeSelf);
-		Step(0.5f);
-		Assert.True(paint.Cars.activeSelf);
+		GameObject model = player.GetComponent<SetCarColor>().Cars;
+		Crash(player, 200f);
+		Step(0.3f);
+		Assert.False(model.activeSelf);
+		Step(1.1f);
+		Assert.True(model.activeSelf && !GamePlayMenu.GameOver);
 	}
 
 	[Fact]

@@ -74,7 +74,6 @@ public class MainMenuTests : Game
 		Assert.True(Play.Auto_brake.activeSelf && !Play.brake.activeSelf && !Play.gaspedal.activeSelf);
 
 		RCCCarControllerV2 car = player.GetComponent<RCCCarControllerV2>();
-		car.steeringWheelControl = true;
 		Play.OnTiltOrSteeringClick();
 		Assert.True(car.useAccelerometerForSteer && !car.steeringWheelControl && Play.wheelSteeringBtn.activeSelf);
 		Play.OnTiltOrSteeringClick();
