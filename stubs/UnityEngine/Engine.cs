@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float smoothDeltaTime { get; internal set; }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime { get; } = 0.02f;
 		public static float time { get; internal set; }
 		public static float timeSinceLevelLoad { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
@@ -19,20 +19,19 @@ namespace UnityEngine
 	{
 		private static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-		public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+		public static int GetInt(string key) => values.TryGetValue(key, out object v) && v is int i ? i : 0;
+		public static float GetFloat(string key) => values.TryGetValue(key, out object v) && v is float f ? f : 0f;
+		public static string GetString(string key) => values.TryGetValue(key, out object v) && v is string s ? s : "";
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static void SetFloat(string key, float value) => values[key] = value;
 		public static void SetString(string key, string value) => values[key] = value;
-		public static bool HasKey(string key) => values.ContainsKey(key);
 		public static void DeleteAll() => values.Clear();
 		public static void Save() { }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public struct Touch
 	{
@@ -100,7 +99,7 @@ namespace UnityEngine.SceneManagement
 {
 	using UnityEngine.Events;
 
-	public enum LoadSceneMode { Single, Additive }
+	public enum LoadSceneMode { Single }
 
 	public struct Scene
 	{

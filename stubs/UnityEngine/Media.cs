@@ -7,7 +7,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1f, pitch = 1f;
-		public AudioClip clip;
 
 		public bool isPlaying { get; private set; }
 
@@ -34,11 +33,7 @@ namespace UnityEngine
 		private Material own;
 
 		/// <summary>This renderer's own material, made on first use.</summary>
-		public Material material
-		{
-			get => own ?? (own = new Material());
-			set => own = value;
-		}
+		public Material material => own ?? (own = new Material());
 	}
 
 	public class Camera : Behaviour { }

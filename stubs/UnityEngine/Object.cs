@@ -37,10 +37,6 @@ namespace UnityEngine
 
 		public static bool operator !=(Object a, Object b) => !(a == b);
 
-		public static Object Instantiate(Object original) => Copy(original, null);
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Copy(original, (position, rotation));
-
 		public static T Instantiate<T>(T original) where T : Object => (T)Copy(original, null);
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Copy(original, (position, rotation));
@@ -182,11 +178,7 @@ namespace UnityEngine
 		/// <summary>In the scene: neither destroyed nor part of a prefab the host made.</summary>
 		internal bool inScene => !destroyed && !transform.root.gameObject.prefab;
 
-		public bool active
-		{
-			get => activeInHierarchy;
-			set => SetActive(value);
-		}
+		public bool active => activeInHierarchy;
 
 		public void SetActive(bool value)
 		{
@@ -260,7 +252,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public override string name { get => gameObject.name; set => gameObject.name = value; }
+		public override string name => gameObject.name;
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
@@ -313,8 +305,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Host.invokes.Add(new Host.Invocation { owner = this, method = methodName, at = Time.time + time, rate = repeatRate });
 
-		public void CancelInvoke() => Host.invokes.RemoveAll(i => i.owner == this);
-
 		public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
 	}
 
@@ -333,7 +323,6 @@ namespace UnityEngine
 		}
 
 		public Transform root => parentTransform == null ? this : parentTransform.root;
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
 		/// <summary>Keeps the world position and rotation, as Unity does.</summary>
@@ -360,11 +349,7 @@ namespace UnityEngine
 			set => localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
 		}
 
-		public Vector3 eulerAngles
-		{
-			get => rotation.eulerAngles;
-			set => rotation = Quaternion.Euler(value);
-		}
+		public Vector3 eulerAngles => rotation.eulerAngles;
 
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 up => rotation * Vector3.up;
