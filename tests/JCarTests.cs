@@ -49,7 +49,7 @@ public class JCarTests : Game
 		Assert.Equal(new[] { -30f, -30f, 0f, 0f }, wheels.Select(w => w.steerAngle));
 		Assert.Equal(1f, car.speed);
 		Assert.True(wheels[0].motorTorque > 0f && wheels[2].motorTorque == 0f);
-		Touch((GasPedal, TouchPhase.Ended), (BrakePedal, TouchPhase.Stationary));
+		Touch((WheelLeft, TouchPhase.Ended), (GasPedal, TouchPhase.Ended), (BrakePedal, TouchPhase.Stationary));
 		Step(0.04f);
 		Assert.Equal(new[] { 0f, 0f, 0f, 0f }, wheels.Select(w => w.steerAngle));
 		Assert.Equal(0f, car.speed);

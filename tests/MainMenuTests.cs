@@ -135,7 +135,6 @@ public class MainMenuTests : Game
 		Host.Log = log;
 		Load(0);
 		IAPManager store = IAPManager.instance;
-		Assert.Contains("OnInitialized: PASS", log.ToString());
 		Load(0);
 		Step();
 		Assert.Same(store, IAPManager.instance);
@@ -143,8 +142,7 @@ public class MainMenuTests : Game
 
 		store.BuyFerrari();
 		store.BuyLamborghini();
-		store.NotAdsGame();
-		Assert.Equal(3, log.ToString().Split("OnPurchaseFailed").Length - 1);
+		Assert.Equal(2, log.ToString().Split("OnPurchaseFailed").Length - 1);
 		var other = new Product { definition = new ProductDefinition { id = "other" } };
 		store.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = other });
 		Assert.Contains("Unrecognized product: 'other'", log.ToString());

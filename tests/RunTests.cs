@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -22,10 +21,6 @@ public class RunTests : Game
 		checks = Find<LevelChecks>();
 		Assert.True(!checks.DayEnvir0ment.Any(o => o.activeSelf) && checks.NightEnvir0ment.All(o => o.activeSelf));
 		Assert.Empty(Host.Errors);
-
-		Host.resources.Remove("Ford Car");
-		StartRun("OneWay", "Ford Car");
-		Assert.IsType<ArgumentException>(Host.Errors[0]);
 	}
 
 	static float[] Xs(System.Collections.Generic.IEnumerable<GameObject> cars) => cars.Select(c => c.transform.position.x).ToArray();

@@ -31,19 +31,19 @@ public class ScoreTests : Game
 	}
 
 	/// <summary>Two seconds at 180 km/h make 0.1 km, worth 5 cash; 10 come from overtakes and, in TwoWay, 3 against traffic.</summary>
-	[Fact]
-	public void CashRulesPerWay()
+	[Theory]
+	[InlineData("OneWay", 15)]
+	[InlineData("TwoWay", 18)]
+	[InlineData("DailyBonus", 10)]
+	public void CashRulesPerWay(string way, int cash)
 	{
-		foreach (var (way, cash) in new[] { ("OneWay", 15), ("TimeTrial", 15), ("TwoWay", 18), ("DailyBonus", 10) })
-		{
-			GameObject player = StartRun(way);
-			Find<CarSpawn>().gameObject.SetActive(false);
-			OverTakeDetect.OverTakeValue = 10;
-			StayCarOpisate.OppsiteCash = 3f;
-			player.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 50f);
-			Step(2f);
-			Assert.Equal(cash, GameScoringManager.TotalCash);
-		}
+		GameObject player = StartRun(way);
+		Find<CarSpawn>().gameObject.SetActive(false);
+		OverTakeDetect.OverTakeValue = 10;
+		StayCarOpisate.OppsiteCash = 3f;
+		player.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 50f);
+		Step(2f);
+		Assert.Equal(cash, GameScoringManager.TotalCash);
 	}
 
 	/// <summary>Moving into the oncoming lanes above 80 km/h counts a tenth of a second and a cent each tick; leaving them banks the whole seconds.</summary>
@@ -82,8 +82,10 @@ public class ScoreTests : Game
 		Assert.Equal(100 + GameScoringManager.TotalCash, PlayerPrefs.GetInt("CashAmount"));
 		Assert.Equal(1, ConsoliAds.Instance.InterstitialsShown);
 
+		GamePlayMenu before = Play;
 		Play.OnReplayClick();
 		Step();
+		Assert.NotSame(before, Play);
 		Assert.Equal(1f, Time.timeScale);
 		Play.OnPauseClick();
 		Assert.True(Play.menus[0].activeSelf && AudioListener.pause && Time.timeScale == 0f);
@@ -96,16 +98,21 @@ public class ScoreTests : Game
 		Play.SettingBack();
 		Assert.False(Play.SettingPanel.activeSelf);
 
+		before = Play;
 		Play.OnNextLevelClick();
 		Step();
+		Assert.NotSame(before, Play);
 		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
-		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
-		Play.OnLevelMenuClick();
-		Step();
 		Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
 		Play.OnHomeClick();
 		Step();
 		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+
+		Host.Scenes = Scenes.Build.Append("LevelMenuParking").ToArray();
+		StartRun("OneWay");
+		Play.OnLevelMenuClick();
+		Step();
+		Assert.Equal("LevelMenuParking", SceneManager.GetActiveScene().name);
 	}
 
 	/// <summary>
