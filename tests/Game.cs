@@ -25,9 +25,7 @@ public abstract class Game
 		reviw.steer = reviw.accel = reviw.auto = reviw.manual = false;
 		reviw.GamePlaySound = reviw.MainMenuMusic = 0f;
 		GamePlayMenu.GameOver = GamePlayMenu.IsLevelFailed = GamePlayMenu.ImageActive = false;
-		TrafficAI.GameOver = TrafficAI.PlayerKnimtec = false;
-		StayCarOpisate.OppsiteCash = StayCarOpisate.LastTimeStay = StayCarOpisate.OpsiteTimeCount = 0f;
-		StayCarOpisate.OpsiteTimeCountInt = 0;
+		TrafficAI.GameOver = false;
 		GameScoringManager.TotalCash = 0;
 		IAPManager.instance = null;
 		foreach (string store in new[] { "m_StoreController", "m_StoreExtensionProvider" })
