@@ -176,7 +176,7 @@ public class GamePlayMenu : MonoBehaviour {
 
 	/// <summary>
 	/// DailyBonus has its own pause panel; other modes open menus[0]. Clearing the texture hides
-	/// the wheel until OnResumeClick puts back steeringBtn.
+	/// the wheel until OnResumeClick or SettingBack puts back steeringBtn.
 	/// </summary>
 	public void OnPauseClick() {
 
@@ -261,9 +261,12 @@ public class GamePlayMenu : MonoBehaviour {
 		brake.SetActive (true);
 		gaspedal.SetActive (true);
 		GamePlayScore.SetActive (true);
+		carController.steeringWheelTexture = steeringBtn;
 		Time.timeScale = 1;
 	}
 	public void OnLevelMenuClick() {
+		Time.timeScale = 1;
+		AudioListener.pause = false;
 
 		SceneManager.LoadScene("LevelMenuParking");
 	}

@@ -93,10 +93,12 @@ public class ScoreTests : Game
 		Play.OnResumeClick();
 		Assert.True(!Play.menus[0].activeSelf && !AudioListener.pause && Time.timeScale == 1f);
 		Assert.Same(Play.steeringBtn, GameObject.FindWithTag("Player").GetComponent<RCCCarControllerV2>().steeringWheelTexture);
+		Play.OnPauseClick();
 		Play.SettingPanelCall();
 		Assert.True(Play.SettingPanel.activeSelf);
 		Play.SettingBack();
 		Assert.False(Play.SettingPanel.activeSelf);
+		Assert.Same(Play.steeringBtn, GameObject.FindWithTag("Player").GetComponent<RCCCarControllerV2>().steeringWheelTexture);
 
 		before = Play;
 		Play.OnNextLevelClick();
@@ -110,9 +112,11 @@ public class ScoreTests : Game
 
 		Host.Scenes = Scenes.Build.Append("LevelMenuParking").ToArray();
 		StartRun("OneWay");
+		Play.OnPauseClick();
 		Play.OnLevelMenuClick();
 		Step();
 		Assert.Equal("LevelMenuParking", SceneManager.GetActiveScene().name);
+		Assert.True(Time.timeScale == 1f && !AudioListener.pause);
 	}
 
 	/// <summary>
