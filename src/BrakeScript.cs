@@ -11,10 +11,11 @@ public jCar car;
 	// Update is called once per frame
 	void FixedUpdate () {
 	
+		// Released unless a touch holds the pedal in this step, so a finger that slides off or
+		// lifts elsewhere releases it too.
+		car.brakeButton=false;
 	    foreach (Touch touch in Input.touches) {
  
-		// Only a touch over the pedal changes the state; a release elsewhere leaves brakeButton
-		// true.
 		if(brakePedal.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended)
 		{
 			car.brakeButton=true;

@@ -12,10 +12,11 @@ public jCar car;
 	void FixedUpdate () {
 	
 		
+		// Back to 0 unless a touch holds the pedal in this step, so a finger that slides off or an
+		// ended phase between physics steps lets go of the gas too.
+		car.speed=0.0f;
      foreach (Touch touch in Input.touches) {
  
-		// A finger that slides off the pedal before lifting leaves speed at 1, since only an ended
-		// touch on the pedal resets it.
 		if(gasPedal.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended)
 		{
 		car.speed=1.0f;

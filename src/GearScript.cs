@@ -7,20 +7,26 @@ public Texture2D frontGear;
 public jCar car;
 	
 	
+	bool gearHeld;
+	
 	// Update is called once per frame
 	void FixedUpdate () {
 	
+		// A touch switches the gear once, on the first physics step that finds it on the button;
+		// gearHeld keeps a finger held there from switching it again on the later steps.
+		bool wasHeld = gearHeld;
+		gearHeld = false;
 		foreach (Touch touch in Input.touches) {
 
-			// Fires on every physics step the touch is held, so a held finger keeps toggling the
-			// gear; break stops a second touch in the same step from flipping it back.
-			if(car.currentGear==1 && gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended)
+			gearHeld |= gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended;
+			// break stops a second touch in the same step from flipping it back.
+			if(!wasHeld && car.currentGear==1 && gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended)
 			{
 				gear.GetComponent<GUITexture>().texture=backGear;
 				car.currentGear=0;
 				break;
 			}
-			else  if(car.currentGear==0 && gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended)
+			else  if(!wasHeld && car.currentGear==0 && gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended)
 			{
 				gear.GetComponent<GUITexture>().texture=frontGear;
 				car.currentGear=1;

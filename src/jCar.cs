@@ -359,8 +359,9 @@ public class jCar : MonoBehaviour
 		{
 			throttle = 0f - throttle;
 		}
-		// Negative throttle in first brakes and clears the rpm target instead of driving.
-		if (currentGear == 1 && throttle < 0f)
+		// Negative throttle in any forward gear, or forward input still in gear 0 while a shift
+		// delay holds it there, brakes and clears the rpm target instead of driving.
+		if (throttle < 0f)
 		{
 			brake = true;
 			throttle = 0f;

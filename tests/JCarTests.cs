@@ -49,17 +49,19 @@ public class JCarTests : Game
 		Assert.Equal(new[] { -30f, -30f, 0f, 0f }, wheels.Select(w => w.steerAngle));
 		Assert.Equal(1f, car.speed);
 		Assert.True(wheels[0].motorTorque > 0f && wheels[2].motorTorque == 0f);
-		Touch((WheelLeft, TouchPhase.Ended), (GasPedal, TouchPhase.Ended), (BrakePedal, TouchPhase.Stationary));
+		Touch((WheelLeft, TouchPhase.Ended), (new Vector2(850f, 150f), TouchPhase.Moved), (BrakePedal, TouchPhase.Stationary));
 		Step(0.04f);
 		Assert.Equal(new[] { 0f, 0f, 0f, 0f }, wheels.Select(w => w.steerAngle));
 		Assert.Equal(0f, car.speed);
 		Assert.All(wheels, w => Assert.Equal(2000f, w.brakeTorque));
-		Touch((BrakePedal, TouchPhase.Ended));
+		Touch((new Vector2(700f, 150f), TouchPhase.Ended));
 		Step(0.04f);
 		Assert.All(wheels, w => Assert.Equal(0f, w.brakeTorque));
 
 		Touch((GearPedal, TouchPhase.Began));
 		Step();
+		Touch((GearPedal, TouchPhase.Stationary));
+		Step(0.1f);
 		Touch();
 		Assert.Equal(0, car.currentGear);
 		Assert.Same(Find<GearScript>().backGear, Find<GearScript>().gear.texture);
@@ -86,11 +88,12 @@ public class JCarTests : Game
 		Assert.False(car.MotorRunning);
 	}
 
-	/// <summary>Upshifts above 2500 rpm at most once a second up to fifth, downshifts below 1500 rpm to first; reverse and back by the throttle's sign.</summary>
+	/// <summary>Upshifts above 2500 rpm at most once a second up to fifth, downshifts below 1500 rpm to first; reverse and back by the throttle's sign; negative throttle in a forward gear, or forward input in reverse while a shift is held off, brakes.</summary>
 	[Fact]
 	public void JCarAutomaticGearbox()
 	{
 		jCar car = Car();
+		Find<GasScript>().enabled = false;
 		car.speed = 1f;
 		foreach (WheelCollider wheel in Wheels(car))
 		{
@@ -100,6 +103,9 @@ public class JCarTests : Game
 		Assert.Equal(2, car.currentGear);
 		Step(4f);
 		Assert.Equal(5, car.currentGear);
+		car.speed = -1f;
+		Step();
+		Assert.All(Wheels(car), w => Assert.Equal(2000f, w.brakeTorque));
 		car.speed = 0f;
 		foreach (WheelCollider wheel in Wheels(car))
 		{
@@ -107,6 +113,12 @@ public class JCarTests : Game
 		}
 		Step(3f);
 		Assert.Equal(1, car.currentGear);
+		car.speed = -1f;
+		Step();
+		car.speed = 1f;
+		Step();
+		Assert.Equal(0, car.currentGear);
+		Assert.All(Wheels(car), w => Assert.Equal(2000f, w.brakeTorque));
 		car.speed = -1f;
 		Step(0.5f);
 		Assert.Equal(0, car.currentGear);
