@@ -57,7 +57,7 @@ public class RingCounter : MonoBehaviour {
 			gamePlayMenu.IsLevelCompleted=true; 
 			PlayerPrefs.SetInt ("LevelWin",6);
 			PlayerPrefs.Save ();
-		} else if (ringCount == 18 && PlayerPrefs.GetInt("Level")==7) {
+		} else if (ringCount == 19 && PlayerPrefs.GetInt("Level")==7) {
 			gamePlayMenu.IsLevelCompleted=true;
 			PlayerPrefs.SetInt ("LevelWin",7);
 			PlayerPrefs.Save ();

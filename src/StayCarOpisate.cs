@@ -84,6 +84,7 @@ public class StayCarOpisate : MonoBehaviour {
 			OpsiteTimeCount = 0;
 			OpsiteTimeCountInt = 0;
 		}
+		GetXpostion = Car.position.x;
 		StartCoroutine (AddValue ());
 	}
 }

@@ -29,6 +29,7 @@ public class TargetIndicator : MonoBehaviour {
 	
 	void Update() 
 	{
+		pivot.position = center.position;
 		pivot.LookAt(target);
 	}
 }

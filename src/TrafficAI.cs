@@ -63,14 +63,15 @@ public class TrafficAI : MonoBehaviour {
 				FastSpeed=false;
 
 			}
-		
-		else
+		}
+		// A car slowed by the ray speeds up again once it misses; one that a crash stopped stays
+		// stopped.
+		else if (SlowSpeed)
 			{
 				
 				FastSpeed=true;
 				SlowSpeed=false;
 			}
-	}
 		
 		StartCoroutine (StartVichele());
 	}

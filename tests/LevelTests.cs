@@ -87,6 +87,9 @@ public class LevelTests : Game
 		Step();
 		Assert.Equal(-5f, indicator.transform.position.z, 3);
 		Assert.Equal(180f, indicator.transform.eulerAngles.y, 1);
+		indicator.center.position = new Vector3(0f, 0f, 20f);
+		Step();
+		Assert.Equal(15f, indicator.transform.position.z, 3);
 	}
 
 	[Fact]
@@ -104,7 +107,7 @@ public class LevelTests : Game
 	[Fact]
 	public void EachLevelHasItsGoalsAndRingTarget()
 	{
-		int[] rings = { 5, 8, 10, 12, 15, 18, 18, 21, 24, 25 };
+		int[] rings = { 5, 8, 10, 12, 15, 18, 19, 21, 24, 25 };
 		int[] times = { 20, 25, 30, 35, 40, 45, 48, 52, 55, 45 };
 		int[] tiles = { 9, 12, 15, 15, 15, 2, 2, 2, 2, 2 };
 		for (int level = 1; level <= 10; level++)

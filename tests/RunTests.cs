@@ -67,7 +67,7 @@ public class RunTests : Game
 		Assert.Equal(-7f, ai.transform.position.z, 1);
 	}
 
-	/// <summary>A car alone, oncoming or not, drives at its tag's speed; one with another car close ahead drives at 35.</summary>
+	/// <summary>A car alone, oncoming or not, drives at its tag's speed; one with another car close ahead drives at 35 until the lane ahead clears.</summary>
 	[Fact]
 	public void TrafficSpeed()
 	{
@@ -76,13 +76,18 @@ public class RunTests : Game
 		GameObject oncoming = Object.Instantiate(spawn.Traffic[0], new Vector3(-20f, 0f, 1000f), Quaternion.Euler(0f, 180f, 0f));
 		GameObject alone = Object.Instantiate(spawn.Traffic[0], new Vector3(20f, 0f, 1000f), Quaternion.identity);
 		GameObject behind = Object.Instantiate(spawn.Traffic[0], new Vector3(30f, 0f, 1000f), Quaternion.identity);
-		Object.Instantiate(spawn.Traffic[2], new Vector3(30f, 0f, 1012f), Quaternion.identity);
+		GameObject ahead = Object.Instantiate(spawn.Traffic[2], new Vector3(30f, 0f, 1012f), Quaternion.identity);
 		Step(0.1f);
 		float z = alone.transform.position.z, zBehind = behind.transform.position.z, zOncoming = oncoming.transform.position.z;
 		Step(0.1f);
 		Assert.Equal(4.5f, alone.transform.position.z - z, 1);
 		Assert.Equal(-4.5f, oncoming.transform.position.z - zOncoming, 1);
 		Assert.Equal(3.5f, behind.transform.position.z - zBehind, 1);
+		Object.Destroy(ahead);
+		Step(0.1f);
+		zBehind = behind.transform.position.z;
+		Step(0.1f);
+		Assert.Equal(4.5f, behind.transform.position.z - zBehind, 1);
 	}
 
 	[Fact]

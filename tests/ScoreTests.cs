@@ -46,7 +46,7 @@ public class ScoreTests : Game
 		Assert.Equal(cash, GameScoringManager.TotalCash);
 	}
 
-	/// <summary>Moving into the oncoming lanes above 80 km/h counts a tenth of a second and a cent each tick; leaving them banks the whole seconds.</summary>
+	/// <summary>Moving into the oncoming lanes above 80 km/h counts a tenth of a second and a cent each tick in which x drops; once it stops dropping, the whole seconds are banked.</summary>
 	[Fact]
 	public void AgainstTrafficInTwoWay()
 	{
@@ -61,7 +61,7 @@ public class ScoreTests : Game
 		Assert.True(score.OppisteTimeCount.enabled);
 		Assert.StartsWith("1.", score.OppisteTimeCount.text);
 
-		player.transform.position = new Vector3(3.5f, 0f, player.transform.position.z);
+		player.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 25f);
 		Step(0.2f);
 		Assert.Equal(1f, StayCarOpisate.LastTimeStay);
 		Assert.Equal("OPPOSITE DIRECTION : 1", score.OppisteTimePoints.text);
