@@ -88,9 +88,9 @@ public class CarSpawn : MonoBehaviour
                 {
                     float z = UnityEngine.Random.Range(minZ, maxZ);
 
-                    // Slots above 4 are respawned as oncoming cars; with trafficInfinty 5 that
-                    // matches the order used at start.
-                    if (i > 4)
+                    // The first trafficInfinty slots, which held the oncoming cars at start, are
+                    // respawned as oncoming cars.
+                    if (i < trafficInfinty)
                     {
                         int x1 = UnityEngine.Random.Range(0, XpointTwoWay.Length);
 

@@ -267,6 +267,9 @@ public class jCar : MonoBehaviour
 				col2.sidewaysFriction = forwardFriction2;
 			}
 		}
+		// One turn of a driven wheel covers 2 * PI * radius metres, so rpm times this gives metres
+		// a second.
+		rpmtodist = 2f * Mathf.PI * wheels[backMotor ? 2 : 0].col.radius / 60f;
 		// Adds to the Rigidbody's current centre of mass, so shiftCentre is an offset, not a
 		// position.
 		GetComponent<Rigidbody>().centerOfMass += shiftCentre;
