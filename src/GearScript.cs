@@ -18,15 +18,16 @@ public jCar car;
 		gearHeld = false;
 		foreach (Touch touch in Input.touches) {
 
-			gearHeld |= gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended;
+			bool onGear = gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended;
+			gearHeld |= onGear;
 			// break stops a second touch in the same step from flipping it back.
-			if(!wasHeld && car.currentGear==1 && gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended)
+			if(!wasHeld && car.currentGear==1 && onGear)
 			{
 				gear.GetComponent<GUITexture>().texture=backGear;
 				car.currentGear=0;
 				break;
 			}
-			else  if(!wasHeld && car.currentGear==0 && gear.GetComponent<GUITexture>().HitTest(touch.position)&&touch.phase!=TouchPhase.Ended)
+			else  if(!wasHeld && car.currentGear==0 && onGear)
 			{
 				gear.GetComponent<GUITexture>().texture=frontGear;
 				car.currentGear=1;
